@@ -2,6 +2,7 @@ using System;
 using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace MD_AlgoFight.Tests
@@ -9,7 +10,7 @@ namespace MD_AlgoFight.Tests
     public class AutoFightTests
     {
         [Fact]
-        public void RunsABatchOfFightsIntoTheDatabase()
+        public async Task RunsABatchOfFightsIntoTheDatabase()
         {
             var folder = Directory.CreateTempSubdirectory().FullName;
             using var db = new SQLiteConnection("Data Source=" + Path.Combine(folder, "fights.db"));
@@ -28,8 +29,9 @@ namespace MD_AlgoFight.Tests
             program.StandardInput.Write("\nxabc\n250\n\n0\nq\n");
             program.StandardInput.Close();
             Assert.True(program.WaitForExit(60000));
-            Assert.Contains("# Nombre de combats joués: 250", output.Result);
-            Assert.Contains("---------- END ----------", output.Result);
+            var text = await output;
+            Assert.Contains("# Nombre de combats joués: 250", text);
+            Assert.Contains("---------- END ----------", text);
 
             db.Open();
             long Query(string sql)
@@ -45,7 +47,7 @@ namespace MD_AlgoFight.Tests
             var draws = Query("SELECT COUNT(*) FROM fights WHERE winner = 0 AND loser = 0 AND damage = 0");
             Assert.Equal(250 - decided, draws);
             Assert.Equal(2 * draws, Query("SELECT SUM(draw) FROM cards"));
-            Assert.Contains("# Nombre d'égalités: " + draws, output.Result);
+            Assert.Contains("# Nombre d'égalités: " + draws, text);
             db.Close();
             Directory.Delete(folder, true);
         }
