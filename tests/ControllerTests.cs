@@ -16,7 +16,9 @@ namespace MD_AlgoFight.Tests
             Assert.Throws<KeyNotFoundException>(() => new PlayerController(99));
             var p = new PlayerController(1);
             Assert.True(p.Validate());
-            Assert.Equal(4, p.Cards.Select(c => c.Id).Distinct().Count());
+            // Each refill draws at random from a deck of five: repeated, a duplicate would show.
+            for (var i = 0; i < 20; i++)
+                Assert.True(p.Clear() && p.Cards.Select(c => c.Id).Distinct().Count() == 4);
             Assert.All(p.Cards, c => Assert.Contains(c, GameData.GetPlayer(1).Deck));
             Assert.Equal(12, p.Stars);
             Assert.Equal((int)(p.Cards.Sum(c => c.Armor) * GameConfig.GAME_MULTIPLIER * .8), p.Hp);

@@ -48,6 +48,10 @@ namespace MD_AlgoFight.Tests
             Assert.True(p.DeckAdd(p.Collection[2]) && p.DeckAdd(p.Collection[3]));
             Assert.False(p.DeckAdd(p.Collection[4]));
 
+            var empty = new Old_Player(3, "C");
+            empty.DeckComplete();
+            Assert.Empty(empty.Deck);
+
             var q = new Old_Player(2, "B");
             q.Collection.AddRange(GameData.Cards);
             q.DeckAdd(q.Collection[0]);
