@@ -70,6 +70,25 @@ namespace MD_AlgoFight.Tests
             Assert.Equal(4, q.Played.Distinct().Count());
             Assert.Null(q.GetDeckRandomCard());
             Assert.Null(q.GetDeckCard(first.Name));
+
+            var r = new Old_Player(4, "D");
+            r.Collection.AddRange(GameData.Cards);
+            r.Validate();
+            Assert.Equal("D => " + r.Deck[0], r.Play(r.Deck[0]));
+            Assert.Equal(new[] { r.Deck[0] }, r.Played);
+            Assert.Equal(GameData.Cards.Count, r.Collection.Count);
+            r.PlayRandom(); r.PlayRandom(); r.PlayRandom();
+            Assert.Equal(4, r.Played.Distinct().Count());
+            Assert.Equal("All cards played !", r.PlayRandom());
+
+            // A collection of fewer than four cards gives a smaller deck, played out the same way.
+            var small = new Old_Player(5, "E");
+            small.Collection.AddRange(GameData.Cards.Take(2));
+            small.Validate();
+            Assert.Equal(2, small.Deck.Count);
+            Assert.NotSame(small.GetDeckRandomCard(), small.GetDeckRandomCard());
+            Assert.Null(small.GetDeckRandomCard());
+            Assert.Equal("All cards played !", small.PlayRandom());
         }
 
         [Fact]

@@ -97,11 +97,12 @@ namespace MD_AlgoFight.Models
 
         /// <summary>
         /// Random picks that DeckAdd rejects, such as a duplicate Id, are simply redrawn. The loop
-        /// exits only at four cards or when Random yields null.
+        /// exits at four cards, when Random yields null, or once every collection card's Id is in
+        /// the deck.
         /// </summary>
         public void DeckComplete()
         {
-            while (Deck.Count < 4)
+            while (Deck.Count < 4 && Collection.Any(x => Deck.All(d => d.Id != x.Id)))
             {
                 var a = Collection.Random();
                 if (a != null)
@@ -139,9 +140,9 @@ namespace MD_AlgoFight.Models
         }
         public Card GetDeckRandomCard()
         {
-            // This guard ends the recursion once all four cards are played. Until then, draws of
+            // This guard ends the recursion once every deck card is played. Until then, draws of
             // played cards are retried.
-            if (Played.Count == 4)
+            if (Played.Count >= Deck.Count)
                 return null;
             var c = Deck.Random();
             if (c != null && !Played.Contains(c))
@@ -157,20 +158,20 @@ namespace MD_AlgoFight.Models
         {
             if (Deck.Contains(c))
             {
-                Collection.Add(c);
+                Played.Add(c);
             }
             return Name + " => " + c.ToString();
         }
 
         public string PlayRandom(int _multiplier = 1)
         {
-            if (Collection.Count > 3)
+            if (Played.Count >= Deck.Count)
                 return "All cards played !";
             Card c;
             do
             {
                 c = Deck.Random();
-            } while (Collection.Contains(c));
+            } while (Played.Contains(c));
 
             return Play(c, _multiplier);
         }
