@@ -12,7 +12,7 @@ namespace MD_AlgoFight.AutoFight
         /// Journal and sync are off, so writes are faster but a crash mid-write can leave the file
         /// inconsistent.
         /// </summary>
-        static SQLiteConnection db = new SQLiteConnection("Data Source=fights.db;Version=3;PRAGMA synchronous=OFF;PRAGMA journal_mode=OFF;");
+        static SQLiteConnection db = new SQLiteConnection("Data Source=fights.db;Version=3;Synchronous=Off;Journal Mode=Off;");
 
         /// <summary>
         /// Index 0 holds an empty card so that a card with id N sits at index N, provided ids are
@@ -33,7 +33,7 @@ namespace MD_AlgoFight.AutoFight
             db.Open();
             using (var cmd = new SQLiteCommand(sqlCardsSelect, db))
             {
-                var r = cmd.ExecuteReader();
+                using var r = cmd.ExecuteReader();
                 while (r.Read())
                 {
                     ACard c = new ACard();
