@@ -81,7 +81,7 @@ namespace MD_AlgoFight.Controllers
             CardsPlayed.Clear();
             while (Cards.Count < Cards.MaxItems)
             {
-                var a = ((List<Card>)P.Deck).Random();
+                var a = P.Deck.Random();
                 if (a == null)
                 {
                     GameConsole.Error("Unable to validate " + Name + "'s Deck (Invalid Card)");
@@ -118,7 +118,7 @@ namespace MD_AlgoFight.Controllers
         public Card SelectDeckCardRandom()
         {
             // Retries recursively until an unplayed card is drawn.
-            SelectedCard = ((List<Card>)Cards).Random();
+            SelectedCard = Cards.Random();
             if (CardsPlayed.Contains(SelectedCard))
                 return SelectDeckCardRandom();
             CardPlayed?.Invoke(this, new EventArgs());
@@ -153,7 +153,7 @@ namespace MD_AlgoFight.Controllers
             Card c;
             do
             {
-                c = ((List<Card>)Cards).Random();
+                c = Cards.Random();
             } while (CardsPlayed.Contains(c));
 
             // Without a positive multiplier, it uses Next(1, Stars), which is 1 to Stars minus 1,
