@@ -72,9 +72,9 @@ namespace MD_AlgoFight.AutoFight
                             Fight();
                         }
                         Console.WriteLine();
-                        var end = DateTime.Now - start;
+                        var elapsed = DateTime.Now - start;
 
-                        Console.WriteLine("# Durée d'exécution : " + end.Minutes + "m " + end.Seconds + "s");
+                        Console.WriteLine("# Durée d'exécution : " + elapsed.Minutes + "m " + elapsed.Seconds + "s");
                         Console.WriteLine("# Multiplicateur : " + GameConfig.GAME_MULTIPLIER);
                         Console.WriteLine("# Nombre de combats joués: " + TotalPlayedGames);
                         Console.WriteLine("# Nombre d'égalités: " + TotalDraw);

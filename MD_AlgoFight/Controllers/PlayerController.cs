@@ -81,13 +81,13 @@ namespace MD_AlgoFight.Controllers
             CardsPlayed.Clear();
             while (Cards.Count < Cards.MaxItems)
             {
-                var a = P.Deck.Random();
-                if (a == null)
+                var card = P.Deck.Random();
+                if (card == null)
                 {
                     GameConsole.Error("Unable to validate " + Name + "'s Deck (Invalid Card)");
                     return false;
                 }
-                Cards.Add(a);
+                Cards.Add(card);
             }
 
             Stars = 12;

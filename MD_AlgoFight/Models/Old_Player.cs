@@ -104,10 +104,10 @@ namespace MD_AlgoFight.Models
         {
             while (Deck.Count < 4 && Collection.Any(x => Deck.All(d => d.Id != x.Id)))
             {
-                var a = Collection.Random();
-                if (a != null)
+                var card = Collection.Random();
+                if (card != null)
                 {
-                    DeckAdd(a);
+                    DeckAdd(card);
                 }
                 else
                 {

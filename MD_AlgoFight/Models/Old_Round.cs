@@ -36,11 +36,11 @@ namespace MD_AlgoFight.Models
             return A.ToString();
         }
 
-        public string Defend(Old_Player _attacker, Card _card, int _multiplier)
+        public string Defend(Old_Player _defender, Card _card, int _multiplier)
         {
-            if (_multiplier > _attacker.Stars || Id == 4)
-                _multiplier = _attacker.Stars;
-            B = new Old_Attack(_attacker, _card, _multiplier);
+            if (_multiplier > _defender.Stars || Id == 4)
+                _multiplier = _defender.Stars;
+            B = new Old_Attack(_defender, _card, _multiplier);
             return B.ToString();
         }
 
